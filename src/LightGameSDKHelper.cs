@@ -108,7 +108,7 @@ public class LightGameSDKHelper : MonoBehaviour
 
     public static void OpenURL(string urlAddress)
     {
-
+        Application.OpenURL(urlAddress);
     }
     public static void StartWithAppID(string appKey,string appName, string channel)
     {
@@ -214,6 +214,7 @@ public class LightGameSDKHelper : MonoBehaviour
     void OnApplicationQuit()
     {
         instance = null;
+        OnApplicationExit();
     }
     static object key = new object();
     static bool alive = true;

@@ -1,0 +1,14 @@
+// Does the engine's part: adds the helper to a GameObject, then runs each job once with made-up
+// keys and code ids.
+using System;
+using ByteDance.Union;
+using UnityEngine;
+
+LightGameSDKHelper helper = new GameObject().AddComponent<LightGameSDKHelper>();
+helper.OnAdLoadStatus = (code, message) => Console.WriteLine("> load status: " + code + " " + message);
+helper.OnAdVideoStatus = status => Console.WriteLine("> video status: " + status);
+helper.OnAdVideoVerify = (verify, amount, name) => Console.WriteLine("> reward: " + verify + " " + amount + " " + name);
+
+LightGameSDKHelper.OpenURL("https://example.com/");
+LightGameSDKHelper.ExitApp();
+Console.WriteLine("> Instance after ExitApp: " + (LightGameSDKHelper.Instance == null ? "null" : "not null"));

@@ -1,0 +1,35 @@
+// Stand-in for the ad SDK's listener interfaces: the members that the game's callbacks implement.
+namespace ByteDance.Union
+{
+    public interface IRewardVideoAdListener
+    {
+        void OnError(int code, string message);
+        void OnRewardVideoAdLoad(RewardVideoAd ad);
+        void OnExpressRewardVideoAdLoad(ExpressRewardVideoAd ad);
+        void OnRewardVideoCached();
+    }
+
+    public interface IRewardAdInteractionListener
+    {
+        void OnViewRenderSucc();
+        void OnViewRenderFail(int code, string message);
+        void OnRewardVerifyFail();
+        void OnAdShow();
+        void OnAdVideoBarClick();
+        void OnAdClose();
+        void OnVideoComplete();
+        void OnVideoError();
+        void OnRewardVerify(bool rewardVerify, int rewardAmount, string rewardName);
+        void OnSkippedVideo();
+    }
+
+    public interface IAppDownloadListener
+    {
+        void OnIdle();
+        void OnDownloadActive(long totalBytes, long currBytes, string fileName, string appName);
+        void OnDownloadPaused(long totalBytes, long currBytes, string fileName, string appName);
+        void OnDownloadFailed(long totalBytes, long currBytes, string fileName, string appName);
+        void OnDownloadFinished(long totalBytes, string fileName, string appName);
+        void OnInstalled(string fileName, string appName);
+    }
+}
