@@ -9,6 +9,15 @@ helper.OnAdLoadStatus = (code, message) => Console.WriteLine("> load status: " +
 helper.OnAdVideoStatus = status => Console.WriteLine("> video status: " + status);
 helper.OnAdVideoVerify = (verify, amount, name) => Console.WriteLine("> reward: " + verify + " " + amount + " " + name);
 
+helper.LoadRewardAd(helper.GetRewadAd().SetCodeId("demo-template").SetRewardName("coin").SetRewardAmount(10).Build());
+helper.ShowRewardAd();
+for (int i = 1; i <= 2; i++)
+{
+    AdSlot slot = helper.GetRewadAd().SetCodeId("demo-express-" + i).SetRewardName("gem").SetRewardAmount(i).Build();
+    helper.LoadExpressRewardAd(slot);
+    helper.ShowExpressRewardAd();
+}
+
 LightGameSDKHelper.OpenURL("https://example.com/");
 LightGameSDKHelper.ExitApp();
 Console.WriteLine("> Instance after ExitApp: " + (LightGameSDKHelper.Instance == null ? "null" : "not null"));

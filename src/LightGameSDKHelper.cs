@@ -702,9 +702,7 @@ public class LightGameSDKHelper : MonoBehaviour
         public void OnAdClose()
         {
             Logger.Info("xx expressrewardVideoAd close");
-            // Only the express field is cleared here, even if this listener was attached to the
-            // template ad.
-            sdkHelper.ExpressRewardAd = null;
+            sdkHelper.ReleaseRewadAd();
             sdkHelper.OnRewardStatus("OnAdClose");
         }
         /// 视频播放完成回调
