@@ -9,6 +9,14 @@ helper.OnAdLoadStatus = (code, message) => Console.WriteLine("> load status: " +
 helper.OnAdVideoStatus = status => Console.WriteLine("> video status: " + status);
 helper.OnAdVideoVerify = (verify, amount, name) => Console.WriteLine("> reward: " + verify + " " + amount + " " + name);
 
+LightGameSDKHelper.StartTrackWithAppID("demo-app-key", "Demo", "demo-channel");
+LightGameSDKHelper.SetUserUniqueID("user-1001");
+LightGameSDKHelper.TrackEventV3("level_up", "{\"level\":3}");
+LightGameSDKHelper.TrackEventV3("level_up", "not json");
+LightGameSDKHelper.InitTrackIO("demo-trackio-key", "demo-channel");
+LightGameSDKHelper.TrackIOLogin("account-1001");
+LightGameSDKHelper.TrackIOEvent("event_1");
+
 helper.LoadRewardAd(helper.GetRewadAd().SetCodeId("demo-template").SetRewardName("coin").SetRewardAmount(10).Build());
 helper.ShowRewardAd();
 for (int i = 1; i <= 2; i++)
