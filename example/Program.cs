@@ -26,6 +26,16 @@ for (int i = 1; i <= 2; i++)
     helper.ShowExpressRewardAd();
 }
 
+XLua.LuaEnv env = Callanor.LuaModule.Instance.ENV;
+env.DoString("bag = { 1, 2 } holder = { inner = {} }");
+LuaMemoryLeakCheckerHelper.StartMemoryLeakCheck();
+env.DoString("for i = 1, 5 do holder.inner[i] = i end");
+LuaMemoryLeakCheckerHelper.MemoryLeakCheck();
+Console.WriteLine("> potential leaks: " + LuaMemoryLeakCheckerHelper.PotentialLeakCount);
+Console.Write("> report:\n" + LuaMemoryLeakCheckerHelper.MemoryLeakReport());
+Console.Write("> tables:\n" + LuaMemoryLeakCheckerHelper.MemoryTableString);
+LuaMemoryLeakCheckerHelper.StopMemoryLeakCheck();
+
 LightGameSDKHelper.OpenURL("https://example.com/");
 LightGameSDKHelper.ExitApp();
 Console.WriteLine("> Instance after ExitApp: " + (LightGameSDKHelper.Instance == null ? "null" : "not null"));
