@@ -144,7 +144,10 @@ public class LightGameSDKHelper : MonoBehaviour
 
     public static void TrackEventV3(string label,string paramJson)
     {
-        appLog.CallStatic("onEventV3", label, String2JsonObj(paramJson));
+        using (AndroidJavaObject jsonObj = String2JsonObj(paramJson))
+        {
+            appLog.CallStatic("onEventV3", label, jsonObj);
+        }
     }
     
 	public static void SetUserUniqueID(string userUniqueID)
@@ -325,8 +328,8 @@ public class LightGameSDKHelper : MonoBehaviour
     }
 
     /// <summary>
-    /// The ad is stored before its load finishes, so LoadRewardAd refuses another request from here
-    /// on, even if this load later fails.
+    /// The ad is stored before its load finishes, so LoadRewardAd refuses another request until the
+    /// load fails or the ad is closed.
     /// </summary>
     private void _loadRewardAd(AdSlot adSlot)
     {
@@ -407,6 +410,7 @@ public class LightGameSDKHelper : MonoBehaviour
             {
                 code = -1;
             }
+            sdkHelper.RewardVideoAd = null;
             sdkHelper.OnRewardLoad(code,message);
         }
         /// Android广告加载回调接口之一,广告物料加载完成时触发,该接口代表广告可以开始播放。
@@ -588,11 +592,16 @@ public class LightGameSDKHelper : MonoBehaviour
 
     }
     /// <summary>
-    /// Plays only the template ad field, which is set by OnRewardVideoAdLoad; an ad kept in
-    /// ExpressRewardAd is not shown by this call.
+    /// Plays the ad kept in ExpressRewardAd when one is held, else the ad that OnRewardVideoAdLoad
+    /// stored in RewardVideoAd.
     /// </summary>
     public bool ShowExpressRewardAd()
     {
+        if (ExpressRewardAd != null)
+        {
+            ExpressRewardAd.ShowRewardVideoAd();
+            return true;
+        }
         return ShowRewardAd();
     }
     #region Javascript调用方法

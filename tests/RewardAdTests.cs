@@ -57,7 +57,8 @@ public class RewardAdTests : ConsoleTest
     {
         AdSlot slot = new AdSlot.Builder().SetCodeId("").Build();
         helper.LoadRewardAd(slot);
-        helper.ReleaseRewadAd();
+        // 加载失败后不再占住广告，下一个请求照常发出
+        Assert.False(helper.hasRewadAd());
         helper.LoadExpressRewardAd(slot);
 
         Assert.Equal(new[] { "load -1 empty code id", "load -1 empty code id" }, events);

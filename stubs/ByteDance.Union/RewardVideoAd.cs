@@ -70,10 +70,21 @@ namespace ByteDance.Union
     // The iOS answer of an express load; the Android stand-in never hands one out.
     public class ExpressRewardVideoAd
     {
+        private IRewardAdInteractionListener interactionListener;
+
         public bool IsDownloaded { get; set; }
 
         public void SetRewardAdInteractionListener(IRewardAdInteractionListener listener)
         {
+            interactionListener = listener;
+        }
+
+        // Plays to the end; no slot is held here, so no reward is told.
+        public void ShowRewardVideoAd()
+        {
+            interactionListener.OnAdShow();
+            interactionListener.OnVideoComplete();
+            interactionListener.OnAdClose();
         }
 
         public void SetDownloadListener(IAppDownloadListener listener)
