@@ -540,20 +540,20 @@ public class LightGameSDKHelper : MonoBehaviour
         {
             // Progress updates are only logged and never forwarded, which keeps the frequent
             // progress calls out of the status delegate.
-            Logger.Info(("xx 下载中，点击下载区域暂停"));
+            Logger.Info("xx 下载中，点击下载区域暂停");
         }
 
         /// app下载停止
         public void OnDownloadPaused(long totalBytes, long currBytes, string fileName, string appName)
         {
-            Logger.Info(("xx 下载暂停，点击下载区域继续"));
+            Logger.Info("xx 下载暂停，点击下载区域继续");
             sdkHelper.OnRewardStatus("OnDownloadPaused");
         }
 
         /// 失败
         public void OnDownloadFailed(long totalBytes, long currBytes, string fileName, string appName)
         {
-            Logger.Info(("xx 下载失败，点击下载区域重新下载"));
+            Logger.Info("xx 下载失败，点击下载区域重新下载");
             sdkHelper.OnRewardStatus("OnDownloadFailed");
         }
 
@@ -561,7 +561,7 @@ public class LightGameSDKHelper : MonoBehaviour
         /// 下载成功的回调
         public void OnDownloadFinished(long totalBytes, string fileName, string appName)
         {
-            Logger.Info(("xx 下载完成，点击下载区域重新下载"));
+            Logger.Info("xx 下载完成，点击下载区域重新下载");
             sdkHelper.OnRewardStatus("OnDownloadFinished");
         }
 
@@ -569,7 +569,7 @@ public class LightGameSDKHelper : MonoBehaviour
         /// 包开始/安装完成的回调
         public void OnInstalled(string fileName, string appName)
         {
-            Logger.Info(("xx 安装完成，点击下载区域打开"));
+            Logger.Info("xx 安装完成，点击下载区域打开");
             sdkHelper.OnRewardStatus("OnInstalled");
         }
     }
